@@ -9,12 +9,14 @@ public static class Level01
 	public static List<GameObject> objects;
 	static HashSet<GameObject> touching;
 
-	public static void Main(string[] args)
+	public static void Main(string[] args) => Run(int.Parse(args[0]), args.Skip(1).Select(int.Parse).ToArray());
+
+	public static void Run(int frames, params int[] jumpFrames)
 	{
 		Build();
-		for (int frame = 1; frame <= int.Parse(args[0]); frame++)
+		for (int frame = 1; frame <= frames; frame++)
 		{
-			Step(args.Skip(1).Contains(frame.ToString()));
+			Step(jumpFrames.Contains(frame));
 			if (frame % 10 == 0)
 				Debug.Log($"{frame}: {player.transform.position}");
 		}

@@ -8,9 +8,7 @@ public class Level01Tests
 
 	static Vector3 Run(int frames, params int[] jumpFrames)
 	{
-		Level01.Build();
-		for (int frame = 1; frame <= frames; frame++)
-			Level01.Step(jumpFrames.Contains(frame));
+		Level01.Run(frames, jumpFrames);
 		return Level01.player.transform.position;
 	}
 
