@@ -77,7 +77,7 @@ public static class Level01
 
 	static bool Overlaps(Transform a, Transform b) => Math.Abs(a.position.x - b.position.x) < (a.localScale.x + b.localScale.x) / 2 && Math.Abs(a.position.y - b.position.y) < (a.localScale.y + b.localScale.y) / 2;
 
-	static IEnumerable<Component> components => objects.SelectMany(gameObject => gameObject.components);
+	public static IEnumerable<Component> components => objects.SelectMany(gameObject => gameObject.components);
 
 	static void Call(IEnumerable<Component> targets, string methodName, params object[] arguments)
 	{

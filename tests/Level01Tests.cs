@@ -4,7 +4,7 @@ using Xunit;
 
 public class Level01Tests
 {
-	static T Find<T>() => Level01.objects.SelectMany(gameObject => gameObject.components).OfType<T>().Single();
+	static T Find<T>() => Level01.components.OfType<T>().Single();
 
 	static Vector3 Run(int frames, params int[] jumpFrames)
 	{
