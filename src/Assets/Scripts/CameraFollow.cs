@@ -15,9 +15,9 @@ using UnityEngine;
         void FixedUpdate()
         {
 
-            Vector3 offset2 = new Vector3(Player.position.x, Player.position.y, 0) + offset;
+            Vector3 targetPosition = new Vector3(Player.position.x, Player.position.y, 0) + offset;
 
-            transform.position = Vector3.Lerp(transform.position, offset2, SmoothAmount * Time.deltaTime);
+            transform.position = Vector3.Lerp(transform.position, targetPosition, SmoothAmount * Time.deltaTime);
             print(transform.position.z);
         }
 	}
